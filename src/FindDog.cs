@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Events;
-using UnityEngine.Rendering;
 
 /// <summary>
 /// PlayAudio reads the clip from this object's AudioSource.
