@@ -42,6 +42,7 @@ public class RulesTests
     [Fact]
     public void CameraFadeDarkensThenClearsAfterItsDelay()
     {
+        Program.Boot();
         CameraFade.StartAlphaFade(Color.black, false, 2f, 0f);
         Assert.Equal(0.5f, AlphaAfter(60), 2);
         Assert.Equal(Screen.width, GUI.drawn.Single().position.width);
