@@ -142,6 +142,7 @@ public static class Program
         }
         Input.touches = new Touch[0];
         Input.mouseDown = Input.mouseHeld = false;
+        Input.scrollWheel = 0f;
         Input.keys.Clear();
         Frames(1);
         Status();
@@ -162,6 +163,18 @@ public static class Program
                     Input.mousePosition = point.Value;
                     Input.mouseDown = Input.mouseHeld = true;
                 }
+                Frames(1);
+                return true;
+            case "mousedrag":
+                Input.mousePosition = c;
+                Input.mouseDown = Input.mouseHeld = true;
+                Frames(1);
+                Input.mouseDown = false;
+                Input.mousePosition = new Vector2(c.x + Number(args[1]), c.y + Number(args[2]));
+                Frames(1);
+                return true;
+            case "scroll":
+                Input.scrollWheel = Number(args[1]);
                 Frames(1);
                 return true;
             case "doubletap":

@@ -60,6 +60,7 @@ public class CameraMove : MonoBehaviour {
         changedFOV = Camera.main.fieldOfView;
 
         HandleTouch();
+        if (Input.touchCount == 0) HandleMouse();
     }
 
     private void HandleTouch()

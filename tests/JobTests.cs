@@ -151,4 +151,17 @@ public class JobTests
         Assert.Equal(start, At("Main Camera"));
         Assert.Equal(start, At("BackgroundCam"));
     }
+
+    [Fact]
+    public void MouseDragPansAndWheelZoomsBothCameras()
+    {
+        Play("tap ChooseLevel", "tap SpaceWorld", "pinch 200");
+        Vector3 start = At("Main Camera");
+        Play("mousedrag -100 0");
+        Assert.True(At("Main Camera").x > start.x);
+        Assert.Equal(At("Main Camera"), At("BackgroundCam"));
+        Play("scroll 100");
+        Assert.Equal(45f, Camera.main.fieldOfView, 3);
+        Assert.Equal(45f, Background.fieldOfView, 3);
+    }
 }
