@@ -125,6 +125,9 @@ public static class Program
         return target == null ? (Vector2?)null : Camera.main.WorldToScreenPoint(target.transform.position);
     }
 
+    // The point moved from by the command's DX DY.
+    static Vector2 Moved(Vector2 from, string[] args) => new Vector2(from.x + Number(args[1]), from.y + Number(args[2]));
+
     static float Number(string text) => float.Parse(text, CultureInfo.InvariantCulture);
 
     // Plays one typed command as input over frames, then one more frame, and prints the status.
@@ -170,7 +173,7 @@ public static class Program
                 Input.mouseDown = Input.mouseHeld = true;
                 Frames(1);
                 Input.mouseDown = false;
-                Input.mousePosition = new Vector2(c.x + Number(args[1]), c.y + Number(args[2]));
+                Input.mousePosition = Moved(c, args);
                 Frames(1);
                 return true;
             case "scroll":
@@ -184,7 +187,7 @@ public static class Program
             case "drag":
                 Input.touches = new[] { Finger(c, TouchPhase.Began) };
                 Frames(1);
-                Input.touches = new[] { Finger(new Vector2(c.x + Number(args[1]), c.y + Number(args[2])), TouchPhase.Moved) };
+                Input.touches = new[] { Finger(Moved(c, args), TouchPhase.Moved) };
                 Frames(1);
                 return true;
             case "pinch":
