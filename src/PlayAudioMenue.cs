@@ -49,48 +49,38 @@ public class PlayAudioMenue : MonoBehaviour
         Debug.Log("geklicktes Element " + posName + "");
 
         if (posName == "help") {
-            StartCoroutine(PlayAudio(back));
-            // The scene load is requested right away, not after the clip ends, unlike in
-            // LoadLevel.
-            SceneManager.LoadScene("HelpSite");
+            StartCoroutine(PlayAudio(back, "HelpSite"));
         }
         else if (posName == "ChooseLevel")
         {
-            StartCoroutine(PlayAudio(back));
-            SceneManager.LoadScene("ChooseGame");
+            StartCoroutine(PlayAudio(back, "ChooseGame"));
         }
         else if (posName == "WaterWorld") {
-            StartCoroutine(PlayAudio(back));
-            SceneManager.LoadScene("WaterWorld");
+            StartCoroutine(PlayAudio(back, "WaterWorld"));
         }
         else if (posName == "SpaceWorld")
         {
-            StartCoroutine(PlayAudio(back));
-            SceneManager.LoadScene("SpaceWorld");
+            StartCoroutine(PlayAudio(back, "SpaceWorld"));
         }
         else if (posName == "NorthPole")
         {
-            StartCoroutine(PlayAudio(back));
-            SceneManager.LoadScene("NorthPole");
+            StartCoroutine(PlayAudio(back, "NorthPole"));
         }
         else if (posName == "Savanne")
         {
-            StartCoroutine(PlayAudio(back));
-            SceneManager.LoadScene("Savanne");
+            StartCoroutine(PlayAudio(back, "Savanne"));
         }
         else if (posName == "AirTown")
         {
-            StartCoroutine(PlayAudio(back));
-            SceneManager.LoadScene("AirTown");
+            StartCoroutine(PlayAudio(back, "AirTown"));
         }
         else if (posName == "MainMenue")
         {
-            StartCoroutine(PlayAudio(back));
-            SceneManager.LoadScene("MainMenue");
+            StartCoroutine(PlayAudio(back, "MainMenue"));
         }
     }
 
-    IEnumerator PlayAudio(AudioClip clip)
+    IEnumerator PlayAudio(AudioClip clip, string sceneName)
     {
         // Each call adds another AudioSource to this object, at half volume.
         AudioSource audio = gameObject.AddComponent<AudioSource>();
@@ -98,6 +88,8 @@ public class PlayAudioMenue : MonoBehaviour
         audio.clip = clip;
         audio.Play();
         yield return new WaitForSeconds(audio.clip.length);
+        // Loads the scene once the clip has played, as LoadLevel does, so the clip isn't cut off.
+        SceneManager.LoadScene(sceneName);
     }
 
 }

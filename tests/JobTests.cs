@@ -32,16 +32,17 @@ public class JobTests
         Assert.DoesNotContain("[scene]", Play("tap 10 10"));
         string help = Play("tap help");
         Assert.Contains("[sound] back", help);
-        Assert.Contains("[scene] HelpSite", help);
+        Assert.DoesNotContain("[scene]", help);
+        Assert.Contains("[scene] HelpSite", Play("wait 1"));
         Program.Boot();
-        Assert.Contains("[scene] ChooseGame", Play("tap ChooseLevel"));
-        Assert.Contains("[scene] SpaceWorld", Play("tap SpaceWorld"));
+        Assert.Contains("[scene] ChooseGame", Play("tap ChooseLevel", "wait 1"));
+        Assert.Contains("[scene] SpaceWorld", Play("tap SpaceWorld", "wait 1"));
     }
 
     [Fact]
     public void LevelButtonLoadsOnceItsClipHasPlayed()
     {
-        Play("tap ChooseLevel");
+        Play("tap ChooseLevel", "wait 1");
         string pressed = Play("press Savanne", "wait 0.5");
         Assert.Contains("[sound] click", pressed);
         Assert.DoesNotContain("[scene]", pressed);
@@ -55,9 +56,9 @@ public class JobTests
     public void HelpShowsTheSystemLanguageAndEscapeReturns()
     {
         Environment.SetEnvironmentVariable("LANG", "de_DE.UTF-8");
-        Assert.Contains("Honky Hund", Play("tap help"));
+        Assert.Contains("Honky Hund", Play("tap help", "wait 1"));
         Environment.SetEnvironmentVariable("LANG", "en_US.UTF-8");
-        Assert.Contains("Dobby Dog", Play("key Escape", "tap help"));
+        Assert.Contains("Dobby Dog", Play("key Escape", "tap help", "wait 1"));
         Assert.Contains("[scene] MainMenue", Play("key Escape"));
     }
 
@@ -65,7 +66,7 @@ public class JobTests
     public void ChooserLoadsSavedCountsAndEscapeReturns()
     {
         PlayerPrefs.SetInt("airTown", 3);
-        Play("tap ChooseLevel");
+        Play("tap ChooseLevel", "wait 1");
         Assert.Equal(3, LevelCounter.airTown);
         Assert.Contains("[scene] MainMenue", Play("key Escape"));
     }
@@ -74,7 +75,7 @@ public class JobTests
     public void TheFirstMusicManagerSurvivesMenuReloads()
     {
         GameMusicManager first = GameMusicManager.Instance;
-        Play("tap help", "key Escape");
+        Play("tap help", "wait 1", "key Escape");
         Assert.Same(first, Host.Objects.Select(o => o.GetComponent<GameMusicManager>()).Single(m => m != null));
     }
 
@@ -89,7 +90,7 @@ public class JobTests
     [Fact]
     public void FoundDogWinsFadesAndHidesElsewhere()
     {
-        Play("tap ChooseLevel", "tap NorthPole");
+        Play("tap ChooseLevel", "wait 1", "tap NorthPole", "wait 1");
         GameObject[] elements = new[] { "Baer3", "Pingu10", "Robben1" }.Select(Program.Find).ToArray();
         GameObject spot = elements.Single(e => Hiding(e).Equals(At("Dog")));
         string found = Play("tap Dog");
@@ -107,7 +108,7 @@ public class JobTests
     [Fact]
     public void HintsComeAfter45SecondsThenEvery15()
     {
-        Play("tap ChooseLevel", "tap Savanne");
+        Play("tap ChooseLevel", "wait 1", "tap Savanne", "wait 1");
         Assert.DoesNotContain("[sound] help", Play("wait 44"));
         string hint = Play("wait 1.5");
         Assert.Contains("[sound] help", hint);
@@ -120,7 +121,7 @@ public class JobTests
     [Fact]
     public void PinchZoomsAndDragPansBothCamerasWithinBounds()
     {
-        Play("tap ChooseLevel", "tap WaterWorld");
+        Play("tap ChooseLevel", "wait 1", "tap WaterWorld", "wait 1");
         Vector3 start = At("Main Camera");
         Play("pinch 100", "drag -200 0");
         Assert.Equal(55f, Camera.main.fieldOfView, 3);
@@ -136,7 +137,7 @@ public class JobTests
     [Fact]
     public void ZoomingOutAndDoubleTapReturnBothCameras()
     {
-        Play("tap ChooseLevel", "tap AirTown");
+        Play("tap ChooseLevel", "wait 1", "tap AirTown", "wait 1");
         Vector3 start = At("Main Camera");
         Play("pinch 200", "drag -100 0");
         Assert.NotEqual(start, At("Main Camera"));
@@ -155,7 +156,7 @@ public class JobTests
     [Fact]
     public void MouseDragPansAndWheelZoomsBothCameras()
     {
-        Play("tap ChooseLevel", "tap SpaceWorld", "pinch 200");
+        Play("tap ChooseLevel", "wait 1", "tap SpaceWorld", "wait 1", "pinch 200");
         Vector3 start = At("Main Camera");
         Play("mousedrag -100 0");
         Assert.True(At("Main Camera").x > start.x);
