@@ -68,6 +68,8 @@ public class CameraMove : MonoBehaviour {
         switch (Input.touchCount)
         {
             case 1: // Panning
+                // After a pinch the finger left on the screen pans on from where it is now.
+                if (wasZoomingLastFrame) lastPanPosition = Input.GetTouch(0).position;
                 wasZoomingLastFrame = false;
                 Touch touch = Input.GetTouch(0);
 
