@@ -36,6 +36,7 @@ public class FindDog : MonoBehaviour
     private float timeLeft = 45f;   // time till help appears!
 
     private bool activateBlackCamera = false;
+    private bool dogFound = false;   // from the find until the dog hides again
 
     // Start is called before the first frame update
     void Start()
@@ -118,8 +119,9 @@ public class FindDog : MonoBehaviour
 
         Debug.Log("geklicktes Element " + posName + "");
 
-        if (posName == "Dog")
+        if (posName == "Dog" && !dogFound)
         {
+            dogFound = true;
             StartCoroutine(FindAnimation());
             StartCoroutine(PlayAudio(win));
         }
@@ -166,6 +168,7 @@ public class FindDog : MonoBehaviour
         ResetPosition();
         activateBlackCamera = false;
         ActivateBlackCam(); ;
+        dogFound = false;
     }
 
 
