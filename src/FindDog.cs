@@ -33,7 +33,7 @@ public class FindDog : MonoBehaviour
     /// <summary>
     /// The first hint comes after 45 seconds. Later hints are scheduled by CheckTimer.
     /// </summary>
-    private float timeLeft = 45f;   // time till help appears!
+    private float timeLeft = ResetTime;   // time till help appears!
 
     private bool activateBlackCamera = false;
     private bool dogFound = false;   // from the find until the dog hides again
