@@ -85,7 +85,7 @@ public class FindDog : MonoBehaviour
         if(timeLeft < 0)
         {
             // The star moves onto the dog's current position before it animates as a hint.
-            stern.transform.position = new Vector3(dog.transform.position.x, dog.transform.position.y, dog.transform.position.z);
+            stern.transform.position = dog.transform.position;
             StartCoroutine(PlayAudio(help));
             SternAnimator.SetTrigger("correct");
             // After the first hint the countdown restarts at 15, so hints repeat every 15 seconds
@@ -132,8 +132,7 @@ public class FindDog : MonoBehaviour
         // The dog is first moved to a fixed point where the star plays. Its real new hiding spot
         // is set by ResetPosition after the fade.
         dog.transform.position = new Vector3(0f, 1f, -11.49f);
-        Vector3 temp = new Vector3(dog.transform.position.x, dog.transform.position.y, dog.transform.position.z);
-        stern.transform.position = temp;
+        stern.transform.position = dog.transform.position;
         SternAnimator.SetTrigger("correct");
         yield return new WaitForSeconds(2.0f);
 
@@ -167,7 +166,7 @@ public class FindDog : MonoBehaviour
         // Runs one second into the fade, so the dog moves while the screen is dark.
         ResetPosition();
         activateBlackCamera = false;
-        ActivateBlackCam(); ;
+        ActivateBlackCam();
         dogFound = false;
     }
 
@@ -218,8 +217,7 @@ public class FindDog : MonoBehaviour
 
 
         //update hund position basierend auf auswahl
-        Vector3 temp = new Vector3(ausgewaehlt.transform.position.x + koordinaten[0], ausgewaehlt.transform.position.y + koordinaten[1], ausgewaehlt.transform.position.z);
-        dog.transform.position = new Vector3(temp.x, temp.y, temp.z);
+        dog.transform.position = new Vector3(ausgewaehlt.transform.position.x + koordinaten[0], ausgewaehlt.transform.position.y + koordinaten[1], ausgewaehlt.transform.position.z);
 
         // Restarts the 45-second countdown for the new hiding spot.
         ResetTimer();
