@@ -117,7 +117,7 @@ public class FindDog : MonoBehaviour
 
         
 
-        Debug.Log("geklicktes Element " + posName + "");
+        Debug.Log("geklicktes Element " + posName);
 
         if (posName == "Dog" && !dogFound)
         {
@@ -213,7 +213,7 @@ public class FindDog : MonoBehaviour
         }
         
 
-        Debug.Log("ausgewaehlt " + ausgewaehlt.name + "");
+        Debug.Log("ausgewaehlt " + ausgewaehlt.name);
 
 
         //update hund position basierend auf auswahl

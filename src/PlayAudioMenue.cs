@@ -46,7 +46,7 @@ public class PlayAudioMenue : MonoBehaviour
         string posName = hitInfo.transform.gameObject.tag;
         
 
-        Debug.Log("geklicktes Element " + posName + "");
+        Debug.Log("geklicktes Element " + posName);
 
         if (posName == "help") {
             StartCoroutine(PlayAudio(back, "HelpSite"));
