@@ -1,7 +1,3 @@
-#region Using Directives
-
-#endregion
-
 public static class PositionenAirTown
 {
     private static float offsetY;

@@ -1,8 +1,4 @@
-#region Using Directives
-
 using System.Collections.Generic;
-
-#endregion
 
 public static class PositionenNorthPole
 {
